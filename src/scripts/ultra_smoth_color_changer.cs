@@ -64,7 +64,7 @@ public class UltraSmothColorChanger : Script {
 
 	private void onKeyDown(object sender, KeyEventArgs e) {
 		if (key_load == false) {
-			string file_to_esp = System.Windows.Forms.Application.StartupPath + @"\scripts\epic_color.ini";
+			string file_to_esp = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "scripts", "epic_color.ini");
 			string[] ini_values = System.IO.File.ReadAllLines(file_to_esp);
 			string[] split = new string[2];
 			char delimiter = '=';
