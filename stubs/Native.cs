@@ -1,5 +1,5 @@
 // Stand-in for GTA V with ScriptHookVDotNet v2: namespace GTA.Native, the natives that src/scripts calls.
-// Mod kits and blood are the game's own to show, so those two calls change nothing here.
+// Mod kits are the game's own to show, so that call changes nothing here.
 using System;
 using System.Collections.Generic;
 using GTA.Math;
@@ -7,7 +7,7 @@ using GTA.Math;
 namespace GTA.Native {
 	public enum Hash {
 		GET_RANDOM_INT_IN_RANGE, GET_VEHICLE_CLASS, GET_ENTITY_BONE_INDEX_BY_NAME, GET_WORLD_POSITION_OF_ENTITY_BONE,
-		COS, DRAW_LIGHT_WITH_RANGE, SET_VEHICLE_MOD_KIT, APPLY_PED_BLOOD
+		COS, DRAW_LIGHT_WITH_RANGE, SET_VEHICLE_MOD_KIT
 	}
 
 	public class InputArgument {

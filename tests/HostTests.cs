@@ -49,7 +49,10 @@ public class HostTests {
 		File.Copy(Exe, exe);
 		File.WriteAllText(Path.Combine(dir, "scripts", "epic_color.ini"), "[keys]\n \trandom_rgb_color =\t F5 \t\r\n");
 		List<Dictionary<string, string>> states = States(Run(exe, Car, "D7", "F5"));
+		File.Delete(Path.Combine(dir, "scripts", "epic_color.ini"));
+		Dictionary<string, string> withoutIni = States(Run(exe, Car, "D7"))[0];
 		Directory.Delete(dir, true);
+		Assert.Equal(NeonOn, withoutIni["neon"]);
 		Assert.Equal("none", states[0]["custom_primary"]);
 		Assert.Equal("off", states[0]["neon"]);
 		Assert.NotEqual("none", states[1]["custom_primary"]);

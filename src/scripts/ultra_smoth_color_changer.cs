@@ -65,7 +65,7 @@ public class UltraSmothColorChanger : Script {
 	private void onKeyDown(object sender, KeyEventArgs e) {
 		if (key_load == false) {
 			string file_to_esp = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "scripts", "epic_color.ini");
-			string[] ini_values = System.IO.File.ReadAllLines(file_to_esp);
+			string[] ini_values = System.IO.File.Exists(file_to_esp) ? System.IO.File.ReadAllLines(file_to_esp) : new string[0];
 			string[] split = new string[2];
 			char delimiter = '=';
 			foreach (var line in ini_values)
@@ -336,9 +336,6 @@ public class UltraSmothColorChanger : Script {
 			if (c_c >= 1) {
 				c_c = 0;
 				UI.Notify("Color Fade-Mode OFF");
-			for (int r = 0; r < 100; r++) {
-				Function.Call(Hash.APPLY_PED_BLOOD, Game.Player.Character, r, 1F, 1F, 1F, "wound_sheet");
-			}
 			} else {
 				second_fade = false;
 				int fade_rnd = 255;
