@@ -8,10 +8,10 @@ using GTA.Native;
 using GTA.Math;
 
 public class UltraSmothColorChanger : Script {
-	Keys random_static_color = (Keys)Enum.Parse(typeof(Keys), "D6", true);
-	Keys random_rgb_color = (Keys)Enum.Parse(typeof(Keys), "D7", true);
-	Keys pure_perl_color = (Keys)Enum.Parse(typeof(Keys), "D8", true);
-	Keys color_fade = (Keys)Enum.Parse(typeof(Keys), "D9", true);
+	Keys random_static_color = Keys.D6;
+	Keys random_rgb_color = Keys.D7;
+	Keys pure_perl_color = Keys.D8;
+	Keys color_fade = Keys.D9;
 	bool key_load = false;
 
 	
@@ -66,7 +66,7 @@ public class UltraSmothColorChanger : Script {
 		if (key_load == false) {
 			string file_to_esp = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "scripts", "epic_color.ini");
 			string[] ini_values = System.IO.File.Exists(file_to_esp) ? System.IO.File.ReadAllLines(file_to_esp) : new string[0];
-			string[] split = new string[2];
+			string[] split;
 			char delimiter = '=';
 			foreach (var line in ini_values)
 			{
@@ -106,10 +106,7 @@ public class UltraSmothColorChanger : Script {
 
 	public void onTick(object sender, EventArgs e) {
 		if (Game.Player.Character.IsInVehicle() && glowing_w == true) {
-			Vector3 veh_pos = Game.Player.Character.CurrentVehicle.Position;
 			Vector3 veh_rot = Game.Player.Character.CurrentVehicle.Rotation;
-			float rot_z = veh_rot.Z;
-			float rot_x = veh_rot.X;
 			float rot_y = veh_rot.Y;
 			float tire_h = 0.315F;
 			float tire_v = 0.18F;
@@ -395,7 +392,7 @@ public class UltraSmothColorChanger : Script {
 			}
 			smoke_c = Color.White;
 			smoke_calc_perl();
-			Game.Player.Character.CurrentVehicle.TireSmokeColor = Color.FromArgb(255, (int)smoke_c.R, (int)smoke_c.G, (int)smoke_c.B);
+			Game.Player.Character.CurrentVehicle.TireSmokeColor = Color.FromArgb(255, smoke_c.R, smoke_c.G, smoke_c.B);
 		}
 		if (e.KeyCode == random_rgb_color && Game.Player.Character.IsInVehicle()) {
 			dark_fade = false;
@@ -505,20 +502,20 @@ public class UltraSmothColorChanger : Script {
 		if (s_r > s_g && s_r > s_b) {
 			//rot
 			rnd_r = 0 * (obstruct_r - s_r);
-			s_g = (int)(s_g + (s_g * rnd_r / 100));
-			s_b = (int)(s_b + (s_b * rnd_r / 100));
+			s_g = s_g + (s_g * rnd_r / 100);
+			s_b = s_b + (s_b * rnd_r / 100);
 		}
 		if (s_g > s_r && s_g > s_b) {
 			//gruen
 			rnd_r = 0 * (obstruct_g - s_g);
-			s_r = (int)(s_r + (s_r * rnd_r / 100));
-			s_b = (int)(s_b + (s_b * rnd_r / 100));
+			s_r = s_r + (s_r * rnd_r / 100);
+			s_b = s_b + (s_b * rnd_r / 100);
 		}
 		if (s_b > s_r && s_b > s_g) {
 			//blue
 			rnd_r = 0 * (obstruct_b - s_b);
-			s_r = (int)(s_r + (s_r * rnd_r / 100));
-			s_g = (int)(s_g + (s_g * rnd_r / 100));
+			s_r = s_r + (s_r * rnd_r / 100);
+			s_g = s_g + (s_g * rnd_r / 100);
 		}
 		if (s_r > 255) {
 			s_r = 255;
@@ -547,20 +544,20 @@ public class UltraSmothColorChanger : Script {
 		if (s_r > s_g && s_r > s_b) {
 			//rot
 			rnd_r = 0 * (obstruct_r - s_r);
-			s_g = (int)(s_g + (s_g * rnd_r / 100));
-			s_b = (int)(s_b + (s_b * rnd_r / 100));
+			s_g = s_g + (s_g * rnd_r / 100);
+			s_b = s_b + (s_b * rnd_r / 100);
 		}
 		if (s_g > s_r && s_g > s_b) {
 			//gruen
 			rnd_r = 0 * (obstruct_g - s_g);
-			s_r = (int)(s_r + (s_r * rnd_r / 100));
-			s_b = (int)(s_b + (s_b * rnd_r / 100));
+			s_r = s_r + (s_r * rnd_r / 100);
+			s_b = s_b + (s_b * rnd_r / 100);
 		}
 		if (s_b > s_r && s_b > s_g) {
 			//blue
 			rnd_r = 0 * (obstruct_b - s_b);
-			s_r = (int)(s_r + (s_r * rnd_r / 100));
-			s_g = (int)(s_g + (s_g * rnd_r / 100));
+			s_r = s_r + (s_r * rnd_r / 100);
+			s_g = s_g + (s_g * rnd_r / 100);
 		}
 		if (s_r > 255) {
 			s_r = 255;
