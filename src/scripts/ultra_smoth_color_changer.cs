@@ -20,29 +20,29 @@ public class UltraSmothColorChanger : Script {
 	int txt_dist_v = 16;
 	int txt_hohe = 150;
 	int counter = 0;
-	int counter_m_o = 2;
-	int counter_m_m = 6;
-	int t_t_r = 0;
-	int t_t_g = 0;
-	int t_t_b = 0;
+	int counter_max = 2;
+	int counter_max_dark = 6;
+	int target_r = 0;
+	int target_g = 0;
+	int target_b = 0;
 	bool dark_fade = false;
 	int perl_rnd_factor = 62;
 	bool second_fade = false;
-	int c_c = 0;
+	int fade_mode = 0;
 	int t_r = 0;
 	int t_g = 0;
 	int t_b = 0;
-	int a_p_r = 150;
-	int a_p_g = 120;
-	int a_p_b = 136;
-	int s_n = 0;
+	int avoid_pink_r = 150;
+	int avoid_pink_g = 120;
+	int avoid_pink_b = 136;
+	int secondary_shade = 0;
 	Color smoke_c = Color.Yellow;
 	int smoke_r = 0;
 	int smoke_g = 200;
 	int smoke_b = 200;
 	float neon_perc = 0.8f;
 	float smoke_perc = 0.2f;
-	int p_c = 0;
+	int perl_index = 0;
 	bool smoke_color_perl = true;
 	int material = 0;
 	float runde_x = 0;
@@ -240,10 +240,10 @@ public class UltraSmothColorChanger : Script {
 			}
 		}
 		
-		if (c_c >= 1) {
+		if (fade_mode >= 1) {
 			counter++;
 		}
-		if (c_c >= 1 && ((counter >= counter_m_o && dark_fade != true) || (counter >= counter_m_m && dark_fade == true)) && Game.Player.Character.IsInVehicle()) {
+		if (fade_mode >= 1 && ((counter >= counter_max && dark_fade != true) || (counter >= counter_max_dark && dark_fade == true)) && Game.Player.Character.IsInVehicle()) {
 			counter = 0;
 			if (second_fade != true) {
 				second_fade = true;
@@ -258,34 +258,34 @@ public class UltraSmothColorChanger : Script {
 					fade_rnd = perl_rnd_factor;
 				}
 
-				if (t_r < t_t_r) {
+				if (t_r < target_r) {
 					t_r += fade_v;
 				}
-				if (t_g < t_t_g) {
+				if (t_g < target_g) {
 					t_g += fade_v;
 				}
-				if (t_b < t_t_b) {
+				if (t_b < target_b) {
 					t_b += fade_v;
 				}
-				if (t_r > t_t_r) {
+				if (t_r > target_r) {
 					t_r -= fade_v;
 				}
-				if (t_g > t_t_g) {
+				if (t_g > target_g) {
 					t_g -= fade_v;
 				}
-				if (t_b > t_t_b) {
+				if (t_b > target_b) {
 					t_b -= fade_v;
 				}
-				if (t_r < t_t_r + fade_n && t_r > t_t_r - fade_n && t_g < t_t_g + fade_n && t_g > t_t_g - fade_n && t_b < t_t_b + fade_n && t_b > t_t_b - fade_n && c_c == 1) {
-					t_t_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
-					t_t_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
-					t_t_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
+				if (t_r < target_r + fade_n && t_r > target_r - fade_n && t_g < target_g + fade_n && t_g > target_g - fade_n && t_b < target_b + fade_n && t_b > target_b - fade_n && fade_mode == 1) {
+					target_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
+					target_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
+					target_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
 					int a_r = 0;
 					int s_rr = 2;
-					while ((t_t_r > a_p_r && t_t_g < a_p_g && t_t_b > a_p_b && a_r < s_rr)) {
-						t_t_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
-						t_t_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
-						t_t_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
+					while ((target_r > avoid_pink_r && target_g < avoid_pink_g && target_b > avoid_pink_b && a_r < s_rr)) {
+						target_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
+						target_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
+						target_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
 						a_r++;
 					}
 				}
@@ -297,7 +297,7 @@ public class UltraSmothColorChanger : Script {
 				}
 				if (!dark_fade) {
 					
-					if (s_n == 0) {
+					if (secondary_shade == 0) {
 						int h_r = t_r + 50 + ((t_r / 2));
 						int h_g = t_g + 50 + ((t_g / 2));
 						int h_b = t_b + 50 + ((t_b / 2));
@@ -318,7 +318,7 @@ public class UltraSmothColorChanger : Script {
 				}
 			}
 		}
-		if (counter == 1 && c_c >= 1 && second_fade == true && Game.Player.Character.IsInVehicle()) {
+		if (counter == 1 && fade_mode >= 1 && second_fade == true && Game.Player.Character.IsInVehicle()) {
 			if (dark_fade) {
 				Game.Player.Character.CurrentVehicle.TireSmokeColor = Color.FromArgb(255, smoke_perc_c(smoke_r), smoke_perc_c(smoke_g), smoke_perc_c(smoke_b));
 			} else {
@@ -330,8 +330,8 @@ public class UltraSmothColorChanger : Script {
 
 	private void onKeyUp(object sender, KeyEventArgs e) {
 		if (e.KeyCode == color_fade && Game.Player.Character.IsInVehicle()) {
-			if (c_c >= 1) {
-				c_c = 0;
+			if (fade_mode >= 1) {
+				fade_mode = 0;
 				UI.Notify("Color Fade-Mode OFF");
 			} else {
 				second_fade = false;
@@ -339,19 +339,19 @@ public class UltraSmothColorChanger : Script {
 				if (dark_fade == true) {
 					fade_rnd = perl_rnd_factor;
 				}
-				t_t_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
-				t_t_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
-				t_t_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
+				target_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
+				target_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
+				target_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
 				int s_r = 0;
 				int s_rr = 2;
-				while ((t_t_r > a_p_r && t_t_g < a_p_g && t_t_b > a_p_b && s_r < s_rr)) {
-					t_t_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
-					t_t_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
-					t_t_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
+				while ((target_r > avoid_pink_r && target_g < avoid_pink_g && target_b > avoid_pink_b && s_r < s_rr)) {
+					target_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
+					target_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
+					target_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
 					s_r++;
 				}
-				c_c++;
-				if (c_c == 1) {
+				fade_mode++;
+				if (fade_mode == 1) {
 					UI.Notify("Color Fade-Mode");
 				}
 			}
@@ -359,8 +359,8 @@ public class UltraSmothColorChanger : Script {
 		if (e.KeyCode == random_static_color && Game.Player.Character.IsInVehicle()) {
 			dark_fade = false;
 			glowing_w = false;
-			if (c_c >= 1) {
-				c_c = 0;
+			if (fade_mode >= 1) {
+				fade_mode = 0;
 				UI.Notify("Color Fade-Mode OFF");
 			}
 			Game.Player.Character.CurrentVehicle.ClearCustomPrimaryColor();
@@ -415,16 +415,16 @@ public class UltraSmothColorChanger : Script {
 			t_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 255);
 			int rr = 0;
 			int rrr = 2;
-			while ((t_r > a_p_r && t_g < a_p_g && t_b > a_p_b && rr < rrr) ) {
+			while ((t_r > avoid_pink_r && t_g < avoid_pink_g && t_b > avoid_pink_b && rr < rrr) ) {
 				t_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 255);
 				t_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 255);
 				t_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 255);
 				rr++;
 			}
-			s_n = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 2);
+			secondary_shade = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 2);
 			
 				
-				if (s_n == 0) {
+				if (secondary_shade == 0) {
 					int h_r = t_r + 50 + ((t_r / 2));
 					int h_g = t_g + 50 + ((t_g / 2));
 					int h_b = t_b + 50 + ((t_b / 2));
@@ -623,8 +623,8 @@ public class UltraSmothColorChanger : Script {
 				rnd_p_b = 15;
 				break;
 		}
-		p_c = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, rnd_p_a , rnd_p_b );
-		switch (p_c) {
+		perl_index = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, rnd_p_a , rnd_p_b );
+		switch (perl_index) {
 			case 1:
 				smoke_c = ColorTranslator.FromHtml("#fffae1");
 				return VehicleColor.MetallicCream;
