@@ -64,8 +64,8 @@ public class UltraSmothColorChanger : Script {
 
 	private void onKeyDown(object sender, KeyEventArgs e) {
 		if (key_load == false) {
-			string file_to_esp = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "scripts", "epic_color.ini");
-			string[] ini_values = System.IO.File.Exists(file_to_esp) ? System.IO.File.ReadAllLines(file_to_esp) : new string[0];
+			string ini_file = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "scripts", "epic_color.ini");
+			string[] ini_values = System.IO.File.Exists(ini_file) ? System.IO.File.ReadAllLines(ini_file) : new string[0];
 			string[] split;
 			char delimiter = '=';
 			foreach (var line in ini_values)
@@ -280,13 +280,13 @@ public class UltraSmothColorChanger : Script {
 					target_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
 					target_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
 					target_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
-					int a_r = 0;
-					int s_rr = 2;
-					while ((target_r > avoid_pink_r && target_g < avoid_pink_g && target_b > avoid_pink_b && a_r < s_rr)) {
+					int tries = 0;
+					int max_tries = 2;
+					while ((target_r > avoid_pink_r && target_g < avoid_pink_g && target_b > avoid_pink_b && tries < max_tries)) {
 						target_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
 						target_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
 						target_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
-						a_r++;
+						tries++;
 					}
 				}
 				Game.Player.Character.CurrentVehicle.CustomPrimaryColor = Color.FromArgb(255, t_r, t_g, t_b);
@@ -342,13 +342,13 @@ public class UltraSmothColorChanger : Script {
 				target_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
 				target_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
 				target_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
-				int s_r = 0;
-				int s_rr = 2;
-				while ((target_r > avoid_pink_r && target_g < avoid_pink_g && target_b > avoid_pink_b && s_r < s_rr)) {
+				int tries = 0;
+				int max_tries = 2;
+				while ((target_r > avoid_pink_r && target_g < avoid_pink_g && target_b > avoid_pink_b && tries < max_tries)) {
 					target_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
 					target_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
 					target_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, fade_rnd);
-					s_r++;
+					tries++;
 				}
 				fade_mode++;
 				if (fade_mode == 1) {
@@ -413,13 +413,13 @@ public class UltraSmothColorChanger : Script {
 			t_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 255);
 			t_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 255);
 			t_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 255);
-			int rr = 0;
-			int rrr = 2;
-			while ((t_r > avoid_pink_r && t_g < avoid_pink_g && t_b > avoid_pink_b && rr < rrr) ) {
+			int tries = 0;
+			int max_tries = 2;
+			while ((t_r > avoid_pink_r && t_g < avoid_pink_g && t_b > avoid_pink_b && tries < max_tries) ) {
 				t_r = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 255);
 				t_g = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 255);
 				t_b = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 255);
-				rr++;
+				tries++;
 			}
 			secondary_shade = Function.Call<int>(Hash.GET_RANDOM_INT_IN_RANGE, 0, 2);
 			
